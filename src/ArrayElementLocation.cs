@@ -1,0 +1,19 @@
+using System;
+
+namespace Binary
+{
+    public sealed class ArrayElementLocation : NativeValueBase
+    {
+        private Array array;
+        private int index;
+
+        /// <summary>
+        /// Gives the array's element type, such as Int32 for int[,], whatever the index.
+        /// </summary>
+        public override Type Type()
+        {
+            Type elementType = this.array.GetType().GetElementType();
+            return elementType;
+        }
+    }
+}

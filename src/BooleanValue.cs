@@ -1,0 +1,32 @@
+using System;
+
+namespace Binary
+{
+    public sealed class BooleanValue : IPrimitiveValue
+    {
+        private bool value;
+
+        public BooleanValue(bool value)
+        {
+            this.value = value;
+        }
+
+        public override IPrimitiveValue Clone()
+        {
+            return new BooleanValue(this.value);
+        }
+
+        public override void SetValue(object value)
+        {
+            // Nonzero numbers become true.
+            this.value = Convert.ToBoolean(value);
+        }
+
+        public override int ToInt32()
+        {
+            bool flag = this.value;
+            // true widens to 1 and false to 0.
+            return flag ? 1 : 0;
+        }
+    }
+}

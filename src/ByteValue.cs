@@ -1,0 +1,31 @@
+namespace Binary
+{
+    public sealed class ByteValue : IPrimitiveValue
+    {
+        private byte value;
+
+        public ByteValue(byte value)
+        {
+            this.value = value;
+        }
+
+        public override byte ToByte()
+        {
+            byte b = this.value;
+            return b;
+        }
+
+        public override short ToInt16()
+        {
+            byte b = this.value;
+            // Zero-extends, so the result is always 0..255 and never negative.
+            return b;
+        }
+
+        public override uint ToUInt32()
+        {
+            byte b = this.value;
+            return b;
+        }
+    }
+}

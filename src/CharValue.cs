@@ -1,0 +1,28 @@
+using System;
+
+namespace Binary
+{
+    public sealed class CharValue : IPrimitiveValue
+    {
+        private char value;
+
+        public CharValue(char value)
+        {
+            this.value = value;
+        }
+
+        public override void SetValue(object value)
+        {
+            // Throws for numbers outside 0..65535 and for strings not exactly one character long.
+            char c = Convert.ToChar(value);
+            this.value = c;
+        }
+
+        public override uint ToUInt32()
+        {
+            char c = this.value;
+            // Zero-extends the UTF-16 code unit.
+            return c;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Reflection;
+
+namespace Binary
+{
+    public sealed class FieldLocation : NativeValueBase
+    {
+        private FieldInfo field;
+        private IPrimitiveValue instance;
+
+        /// <summary>
+        /// The field is read from the instance's current value on every call, so later changes are
+        /// seen.
+        /// </summary>
+        public override object Value()
+        {
+            return this.field.GetValue(this.instance.Value());
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Reflection;
+
+namespace Binary
+{
+    public sealed class MethodPointerValue : PrimitiveValueBase
+    {
+        private MethodBase method;
+
+        /// <summary>
+        /// Returns the runtime's native entry point for the method.
+        /// </summary>
+        public override IntPtr ToIntPtr()
+        {
+            RuntimeMethodHandle handle = this.method.MethodHandle;
+            return handle.GetFunctionPointer();
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+
+namespace Binary
+{
+    public sealed class SByteValue : IPrimitiveValue
+    {
+        private sbyte value;
+
+        public SByteValue(sbyte value)
+        {
+            this.value = value;
+        }
+
+        public override TypeCode CalcTypeCode()
+        {
+            return TypeCode.SByte;
+        }
+
+        public override IPrimitiveValue Clone()
+        {
+            SByteValue result = new SByteValue(this.value);
+            return result;
+        }
+
+        public override object Value()
+        {
+            // Boxed as sbyte, so callers see the original type.
+            sbyte b = this.value;
+            return b;
+        }
+
+        /// <summary>
+        /// Narrow values are pushed as 32-bit stack entries.
+        /// </summary>
+        public override PrimitiveValueBase ToStack()
+        {
+            return new Int32StackValue(this.ToInt32());
+        }
+
+        public override ushort ToUInt16()
+        {
+            // Sign-extends then truncates, so -1 becomes 65535.
+            return (ushort)this.value;
+        }
+    }
+}

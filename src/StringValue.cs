@@ -1,0 +1,21 @@
+using System;
+
+namespace Binary
+{
+    public sealed class StringValue : PrimitiveValueBase
+    {
+        private string value;
+
+        public override object Value()
+        {
+            return this.value;
+        }
+
+        public override void SetValue(object value)
+        {
+            // Null stays null. Anything else is stored as its Convert.ToString text.
+            string num = value != null ? Convert.ToString(value) : null;
+            this.value = num;
+        }
+    }
+}
