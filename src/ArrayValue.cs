@@ -6,6 +6,11 @@ namespace Binary
     {
         private Array array;
 
+        public ArrayValue(Array array)
+        {
+            this.array = array;
+        }
+
         /// <summary>
         /// The Array itself is shared, so element writes show through both values.
         /// </summary>

@@ -64,7 +64,7 @@ namespace Binary
             {
                 return new UIntPtr(checked((ulong)this.value));
             }
-            switch (Type.GetTypeCode(type))
+            switch (System.Type.GetTypeCode(type))
             {
                 case TypeCode.SByte:
                     // With un set, the value goes through uint first, and checked applies to that

@@ -6,6 +6,11 @@ namespace Binary
     {
         private short value;
 
+        public Int16Value(short value)
+        {
+            this.value = value;
+        }
+
         public override IPrimitiveValue Clone()
         {
             return new Int16Value(this.value);

@@ -4,6 +4,11 @@ namespace Binary
     {
         private object value;
 
+        public ObjectValue(object value)
+        {
+            this.value = value;
+        }
+
         /// <summary>
         /// Only the reference is copied, so the clone shares the same object.
         /// </summary>
