@@ -16,6 +16,8 @@ namespace Binary
             return new BooleanValue(this.value);
         }
 
+        public override object Value() => this.value;
+
         public override void SetValue(object value)
         {
             // Nonzero numbers become true.

@@ -9,6 +9,8 @@ namespace Binary
             this.value = value;
         }
 
+        public override object Value() => this.value;
+
         public override byte ToByte()
         {
             byte b = this.value;

@@ -11,6 +11,8 @@ namespace Binary
             this.value = value;
         }
 
+        public override object Value() => this.value;
+
         public override void SetValue(object value)
         {
             // Throws for numbers outside 0..65535 and for strings not exactly one character long.

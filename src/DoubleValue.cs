@@ -16,6 +16,8 @@ namespace Binary
             return TypeCode.Double;
         }
 
+        public override object Value() => this.value;
+
         public override void SetValue(object value)
         {
             // The unbox succeeds only for a boxed double. A boxed int or float throws

@@ -16,6 +16,8 @@ namespace Binary
             return new Int16Value(this.value);
         }
 
+        public override object Value() => this.value;
+
         public override void SetValue(object value)
         {
             // Throws OverflowException outside -32768..32767. Fractional input is rounded, with

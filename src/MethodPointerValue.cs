@@ -7,6 +7,11 @@ namespace Binary
     {
         private MethodBase method;
 
+        public MethodPointerValue(MethodBase method)
+        {
+            this.method = method;
+        }
+
         /// <summary>
         /// Returns the runtime's native entry point for the method.
         /// </summary>

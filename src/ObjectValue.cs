@@ -13,5 +13,7 @@ namespace Binary
         /// Only the reference is copied, so the clone shares the same object.
         /// </summary>
         public override IPrimitiveValue Clone() => (IPrimitiveValue)new ObjectValue(this.value);
+
+        public override object Value() => this.value;
     }
 }

@@ -21,6 +21,8 @@ namespace Binary
             return new UInt32Value(this.value);
         }
 
+        public override object Value() => this.value;
+
         public override sbyte ToSByte()
         {
             // Keeps the low 8 bits as signed, so 255 becomes -1 and 256 becomes 0.

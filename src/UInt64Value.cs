@@ -19,6 +19,8 @@ namespace Binary
 
         public override IPrimitiveValue Clone() => new UInt64Value(this.value);
 
+        public override object Value() => this.value;
+
         /// <summary>
         /// The stack slot is signed, so the bits are reinterpreted. For example, ulong.MaxValue
         /// becomes -1.
@@ -63,7 +65,7 @@ namespace Binary
                 case TypeCode.Int32:
                     return un ? (object)checked((int)this.value) : (object)checked((int)this.value);
                 case TypeCode.Int64:
-                    return un ? (object)this.value : (object)this.value;
+                    return un ? (object)checked((long)this.value) : (object)checked((long)this.value);
                 case TypeCode.Byte:
                     return un ? (object)checked((byte)this.value) : (object)checked((byte)this.value);
                 case TypeCode.UInt16:
