@@ -7,6 +7,12 @@ namespace Binary
         private Array array;
         private int index;
 
+        public ArrayElementLocation(Array array, int index)
+        {
+            this.array = array;
+            this.index = index;
+        }
+
         /// <summary>
         /// Gives the array's element type, such as Int32 for int[,], whatever the index.
         /// </summary>

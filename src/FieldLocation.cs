@@ -7,6 +7,12 @@ namespace Binary
         private FieldInfo field;
         private IPrimitiveValue instance;
 
+        public FieldLocation(FieldInfo field, IPrimitiveValue instance)
+        {
+            this.field = field;
+            this.instance = instance;
+        }
+
         /// <summary>
         /// The field is read from the instance's current value on every call, so later changes are
         /// seen.

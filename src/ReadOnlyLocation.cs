@@ -11,6 +11,11 @@ namespace Binary
     {
         private Type type;
 
+        public ReadOnlyLocation(Type type)
+        {
+            this.type = type;
+        }
+
         public override Type Type() => this.type;
 
         public override void SetValue(object value)

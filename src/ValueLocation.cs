@@ -9,6 +9,11 @@ namespace Binary
     {
         private IPrimitiveValue target;
 
+        public ValueLocation(IPrimitiveValue variable)
+        {
+            this.target = variable;
+        }
+
         public override Type Type() => this.target.Type();
 
         public override void SetValue(object value) => this.target.SetValue(value);
