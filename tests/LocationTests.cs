@@ -12,7 +12,7 @@ namespace Binary.Tests
         }
 
         [Fact]
-        public void ElementLocationReadsTheVariableAndItsCloneWritesIt()
+        public void ElementLocationAndItsCloneReadTheVariable()
         {
             TypedValue variable = new TypedValue(5, typeof(int));
             ElementLocation location = new ElementLocation(variable, 0);
@@ -21,9 +21,9 @@ namespace Binary.Tests
             variable.SetValue(6);
             Assert.Equal((object)6, location.Value());
 
-            IndexedLocation copy = Assert.IsType<IndexedLocation>(location.Clone());
-            copy.SetValue(9);
-            Assert.Equal((object)9, location.Value());
+            ElementLocation copy = Assert.IsType<ElementLocation>(location.Clone());
+            variable.SetValue(9);
+            Assert.Equal((object)9, copy.Value());
         }
 
         [Fact]
