@@ -14,9 +14,9 @@ namespace Binary
         /// <summary>
         /// The Array itself is shared, so element writes show through both values.
         /// </summary>
-        public override IPrimitiveValue Clone() => (IPrimitiveValue)new ArrayValue(this.array);
+        public override IPrimitiveValue Clone() => new ArrayValue(this.array);
 
-        public override object Value() => (object)this.array;
+        public override object Value() => this.array;
 
         public override void SetValue(object value) => this.array = (Array)value;
     }

@@ -18,7 +18,7 @@ namespace Binary
 
         public override Type Type() => this.target.Type();
 
-        public override IPrimitiveValue Clone() => (IPrimitiveValue)new ElementLocation(this.target, this.index);
+        public override IPrimitiveValue Clone() => new ElementLocation(this.target, this.index);
 
         public override object Value() => this.target.Value();
     }

@@ -12,7 +12,7 @@ namespace Binary
         /// <summary>
         /// Only the reference is copied, so the clone shares the same object.
         /// </summary>
-        public override IPrimitiveValue Clone() => (IPrimitiveValue)new ObjectValue(this.value);
+        public override IPrimitiveValue Clone() => new ObjectValue(this.value);
 
         public override object Value() => this.value;
     }

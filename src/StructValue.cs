@@ -35,7 +35,7 @@ namespace Binary
                     field.SetValue(copy, field.GetValue(this.value));
                 }
             }
-            return (IPrimitiveValue)new StructValue(copy);
+            return new StructValue(copy);
         }
 
         public override object Value() => this.value;

@@ -19,7 +19,7 @@ namespace Binary
 
         public override IPrimitiveValue Clone()
         {
-            return (IPrimitiveValue)new TypedValue(this.value, this.valueType);
+            return new TypedValue(this.value, this.valueType);
         }
 
         public override object Value() => this.value;
