@@ -18,8 +18,7 @@ namespace Binary
         /// </summary>
         public override Type Type()
         {
-            Type elementType = this.array.GetType().GetElementType();
-            return elementType;
+            return this.array.GetType().GetElementType();
         }
     }
 }

@@ -26,9 +26,8 @@ namespace Binary
 
         public override int ToInt32()
         {
-            bool flag = this.value;
             // true widens to 1 and false to 0.
-            return flag ? 1 : 0;
+            return this.value ? 1 : 0;
         }
     }
 }

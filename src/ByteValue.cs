@@ -13,21 +13,18 @@ namespace Binary
 
         public override byte ToByte()
         {
-            byte b = this.value;
-            return b;
+            return this.value;
         }
 
         public override short ToInt16()
         {
-            byte b = this.value;
             // Zero-extends, so the result is always 0..255 and never negative.
-            return b;
+            return this.value;
         }
 
         public override uint ToUInt32()
         {
-            byte b = this.value;
-            return b;
+            return this.value;
         }
     }
 }

@@ -16,15 +16,13 @@ namespace Binary
         public override void SetValue(object value)
         {
             // Throws for numbers outside 0..65535 and for strings not exactly one character long.
-            char c = Convert.ToChar(value);
-            this.value = c;
+            this.value = Convert.ToChar(value);
         }
 
         public override uint ToUInt32()
         {
-            char c = this.value;
             // Zero-extends the UTF-16 code unit.
-            return c;
+            return this.value;
         }
     }
 }

@@ -37,22 +37,19 @@ namespace Binary
 
         public override int ToInt32()
         {
-            int num = (int)this.value;
-            return num;
+            return (int)this.value;
         }
 
         public override byte ToByte()
         {
-            byte b = (byte)this.value;
-            return b;
+            return (byte)this.value;
         }
 
         public override UIntPtr ToUIntPtr()
         {
             // Narrows through uint in a 32-bit process and through ulong otherwise, with no
             // overflow check.
-            UIntPtr result = new UIntPtr((IntPtr.Size == 4) ? ((uint)this.value) : ((ulong)this.value));
-            return result;
+            return new UIntPtr((IntPtr.Size == 4) ? ((uint)this.value) : ((ulong)this.value));
         }
 
         public override object Conv_ovf(Type type, bool un)

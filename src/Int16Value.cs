@@ -38,8 +38,7 @@ namespace Binary
 
         public override short ToInt16()
         {
-            short num = this.value;
-            return num;
+            return this.value;
         }
 
         public override uint ToUInt32()

@@ -17,8 +17,7 @@ namespace Binary
         /// </summary>
         public override IntPtr ToIntPtr()
         {
-            RuntimeMethodHandle handle = this.method.MethodHandle;
-            return handle.GetFunctionPointer();
+            return this.method.MethodHandle.GetFunctionPointer();
         }
     }
 }

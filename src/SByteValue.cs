@@ -18,15 +18,13 @@ namespace Binary
 
         public override IPrimitiveValue Clone()
         {
-            SByteValue result = new SByteValue(this.value);
-            return result;
+            return new SByteValue(this.value);
         }
 
         public override object Value()
         {
             // Boxed as sbyte, so callers see the original type.
-            sbyte b = this.value;
-            return b;
+            return this.value;
         }
 
         /// <summary>

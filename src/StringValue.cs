@@ -14,8 +14,7 @@ namespace Binary
         public override void SetValue(object value)
         {
             // Null stays null. Anything else is stored as its Convert.ToString text.
-            string num = value != null ? Convert.ToString(value) : null;
-            this.value = num;
+            this.value = value != null ? Convert.ToString(value) : null;
         }
     }
 }

@@ -31,8 +31,7 @@ namespace Binary
         public override void SetValue(object value)
         {
             this.value = value;
-            IPrimitiveValue wrapped = Wrap(value);
-            this.primitive = wrapped;
+            this.primitive = Wrap(value);
         }
 
         public override short ToInt16() => this.primitive.ToInt16();

@@ -8,8 +8,7 @@ namespace Binary
 
         public override object Value()
         {
-            ushort num = this.value;
-            return num;
+            return this.value;
         }
 
         /// <summary>

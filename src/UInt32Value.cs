@@ -37,9 +37,8 @@ namespace Binary
 
         public override ushort ToUInt16()
         {
-            uint num = this.value;
             // Keeps the low 16 bits, so 65536 becomes 0.
-            return (ushort)num;
+            return (ushort)this.value;
         }
     }
 }

@@ -53,8 +53,7 @@ namespace Binary
             // default case.
             if (type == typeof(UIntPtr))
             {
-                ulong pointerValue = this.value;
-                return (object)new UIntPtr(pointerValue);
+                return new UIntPtr(this.value);
             }
             switch (System.Type.GetTypeCode(type))
             {
