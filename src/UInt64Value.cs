@@ -58,28 +58,23 @@ namespace Binary
             switch (System.Type.GetTypeCode(type))
             {
                 case TypeCode.SByte:
-                    return un ? (object)checked((sbyte)this.value) : (object)checked((sbyte)this.value);
+                    return checked((sbyte)this.value);
                 case TypeCode.Int16:
-                    return un ? (object)checked((short)this.value) : (object)checked((short)this.value);
+                    return checked((short)this.value);
                 case TypeCode.Int32:
-                    return un ? (object)checked((int)this.value) : (object)checked((int)this.value);
+                    return checked((int)this.value);
                 case TypeCode.Int64:
-                    return un ? (object)checked((long)this.value) : (object)checked((long)this.value);
+                    return checked((long)this.value);
                 case TypeCode.Byte:
-                    return un ? (object)checked((byte)this.value) : (object)checked((byte)this.value);
+                    return checked((byte)this.value);
                 case TypeCode.UInt16:
-                    return un ? (object)checked((ushort)(uint)this.value) : (object)checked((ushort)this.value);
+                    return checked((ushort)this.value);
                 case TypeCode.UInt32:
-                    return un ? (object)checked((uint)this.value) : (object)checked((uint)this.value);
+                    return checked((uint)this.value);
                 case TypeCode.UInt64:
-                    return (object)this.value;
+                    return this.value;
                 case TypeCode.Double:
-                    double result;
-                    if (!un)
-                        result = (double)this.value;
-                    else
-                        result = (double)this.value;
-                    return (object)result;
+                    return (double)this.value;
                 default:
                     // Any other target type code is rejected.
                     throw new ArgumentException();
